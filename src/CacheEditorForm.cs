@@ -2,7 +2,7 @@
 /// Dialog whose handlers all pass their arguments to the interpreter by entry key, so behaviour
 /// lives there and each method here only routes its call.
 /// </summary>
-public sealed class CacheEditorForm : System.Windows.Forms.Form {
+public sealed partial class CacheEditorForm : System.Windows.Forms.Form {
 	private int selectedRow;
 
 	private int selectedColumn;

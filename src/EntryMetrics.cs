@@ -1,7 +1,7 @@
 /// <summary>
 /// Layout values for one entry; a negative field means "not set", which the Has methods test.
 /// </summary>
-sealed class EntryMetrics {
+sealed partial class EntryMetrics {
 	public static int DefaultLimit;
 
 	private int width;

@@ -1,0 +1,6 @@
+/// <summary>
+/// Kinds of cached item a Resolver reports.
+/// </summary>
+enum ItemKind {
+	Record
+}
