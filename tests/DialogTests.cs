@@ -1,0 +1,91 @@
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+public class DialogTests {
+	static CacheEditorForm Open(params string[] arguments) {
+		Program.Arguments = arguments;
+		CacheEditorForm form = new CacheEditorForm();
+		form.Show();
+		return form;
+	}
+
+	static T Field<T>(object owner, string name) {
+		return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+	}
+
+	static string Sample() {
+		string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
+		DataTable table = new DataTable(Path.GetFileNameWithoutExtension(file));
+		foreach (string name in new[] { "textColumn1", "textColumn2", "textColumn3", "comboColumn1", "comboColumn2", "comboColumn3", "comboColumn4", "comboColumn5", "comboColumn6", "comboColumn7", "comboColumn8" }) {
+			table.Columns.Add(name);
+		}
+		table.Rows.Add("b", "x", "y", "red");
+		table.Rows.Add("a", "x", "y", "blue");
+		table.WriteXml(file, XmlWriteMode.WriteSchema);
+		return file;
+	}
+
+	[Fact]
+	public void OpensOnCacheFile() {
+		string file = Sample();
+		CacheEditorForm form = Open(file);
+		DataGridView grid = Field<DataGridView>(form, "dataGridView");
+		Assert.Equal(2, grid.Rows.Count);
+		Assert.Equal("b", grid[0, 0].Value);
+		Assert.Equal(new object[] { "red", "blue" }, Field<DataGridViewComboBoxColumn>(form, "comboColumn1").Items.Cast<object>());
+		Assert.Equal(Path.GetFileNameWithoutExtension(file) + ": 2", Field<Label>(form, "label2").Text);
+		form.Dispose();
+	}
+
+	[Fact]
+	public void AbsentCacheXmlGivesEmptyTable() {
+		Directory.SetCurrentDirectory(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName);
+		CacheEditorForm form = Open();
+		DataTable table = (DataTable)Field<DataGridView>(form, "dataGridView").DataSource;
+		Assert.Equal("cache", table.TableName);
+		Assert.Equal(0, table.Rows.Count);
+		Assert.Equal(11, table.Columns.Count);
+		form.Dispose();
+	}
+
+	static DataGridView Edit(CacheEditorForm form, int column, int row) {
+		DataGridView grid = Field<DataGridView>(form, "dataGridView");
+		grid.Focus();
+		grid.CurrentCell = grid[column, row];
+		Assert.True(grid.BeginEdit(false));
+		return grid;
+	}
+
+	[Fact]
+	public void TextWithinLimitIsKept() {
+		CacheEditorForm form = Open(Sample());
+		DataGridView grid = Edit(form, 1, 0);
+		Assert.NotNull(Field<TextBox>(form, "editTextBox"));
+		Assert.Equal("x", Field<string>(form, "originalText"));
+		grid.EditingControl.Text = "new";
+		Assert.True(grid.EndEdit());
+		Assert.Equal("new", grid[1, 0].Value);
+		Assert.True(Field<bool>(form, "isModified"));
+		Assert.True(Field<Button>(form, "button4").Enabled);
+		Assert.Null(Field<TextBox>(form, "editTextBox"));
+		Assert.Null(Field<string>(form, "originalText"));
+		form.Dispose();
+	}
+
+	[Fact]
+	public void TextOverLimitIsRefused() {
+		CacheEditorForm form = Open(Sample());
+		Field<NumericUpDown>(form, "numericUpDown1").Value = 3;
+		DataGridView grid = Edit(form, 1, 0);
+		grid.EditingControl.Text = "longer";
+		Assert.False(grid.EndEdit());
+		Assert.Equal(Field<string>(form, "messageText8"), grid.Rows[0].ErrorText);
+		grid.CancelEdit();
+		Assert.Equal("x", grid[1, 0].Value);
+		form.Dispose();
+	}
+}
