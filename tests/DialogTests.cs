@@ -88,4 +88,45 @@ public class DialogTests {
 		Assert.Equal("x", grid[1, 0].Value);
 		form.Dispose();
 	}
+
+	static void Raise(DataGridView grid, string name, params object[] args) {
+		typeof(DataGridView).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, args);
+	}
+
+	static bool Key(CacheEditorForm form, Keys keys) {
+		return (bool)typeof(CacheEditorForm).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new Message(), keys });
+	}
+
+	[Fact]
+	public void ClickSelectsRow() {
+		CacheEditorForm form = Open(Sample());
+		Raise(Field<DataGridView>(form, "dataGridView"), "OnCellClick", new DataGridViewCellEventArgs(2, 1));
+		Assert.Equal(1, Field<int>(form, "selectedRow"));
+		Assert.Equal(2, Field<int>(form, "selectedColumn"));
+		Assert.True(Field<Button>(form, "button2").Enabled);
+		form.Dispose();
+	}
+
+	[Fact]
+	public void ChoiceIsPickedFromList() {
+		CacheEditorForm form = Open(Sample());
+		DataGridView grid = Edit(form, 3, 0);
+		Assert.NotNull(Field<ComboBox>(form, "editComboBox"));
+		((ComboBox)grid.EditingControl).SelectedItem = "blue";
+		Assert.True(grid.EndEdit());
+		Assert.Equal("blue", grid[3, 0].Value);
+		Assert.True(Field<bool>(form, "isModified"));
+		form.Dispose();
+	}
+
+	[Fact]
+	public void UnlistedChoiceIsReportedOnRow() {
+		CacheEditorForm form = Open(Sample());
+		DataGridView grid = Field<DataGridView>(form, "dataGridView");
+		DataGridViewDataErrorEventArgs e = new DataGridViewDataErrorEventArgs(new System.ArgumentException("not listed"), 4, 1, DataGridViewDataErrorContexts.Formatting) { ThrowException = true };
+		Raise(grid, "OnDataError", false, e);
+		Assert.Equal("not listed", grid.Rows[1].ErrorText);
+		Assert.False(e.ThrowException);
+		form.Dispose();
+	}
 }
