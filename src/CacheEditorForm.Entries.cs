@@ -95,6 +95,8 @@ public sealed partial class CacheEditorForm {
 				table.Columns.Add(column.DataPropertyName);
 			}
 		}
+		// Mono's ReadXml leaves the rows as added; accepted, they are what Reset goes back to.
+		table.AcceptChanges();
 		isModified = false;
 		return null;
 	}

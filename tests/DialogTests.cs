@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -128,5 +129,94 @@ public class DialogTests {
 		Assert.Equal("not listed", grid.Rows[1].ErrorText);
 		Assert.False(e.ThrowException);
 		form.Dispose();
+	}
+
+	[Fact]
+	public void AddSelectsNewEmptyRow() {
+		CacheEditorForm form = Open(Sample());
+		DataGridView grid = Field<DataGridView>(form, "dataGridView");
+		Field<Button>(form, "button1").PerformClick();
+		Assert.Equal(3, grid.Rows.Count);
+		Assert.Equal(2, Field<int>(form, "selectedRow"));
+		Assert.Equal(2, grid.CurrentCell.RowIndex);
+		Assert.True(Field<bool>(form, "isModified"));
+		form.Dispose();
+	}
+
+	[Fact]
+	public void DeleteRemovesRowShownSelectedInSortedGrid() {
+		CacheEditorForm form = Open(Sample());
+		DataGridView grid = Field<DataGridView>(form, "dataGridView");
+		grid.Sort(grid.Columns[0], ListSortDirection.Ascending);
+		Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(0, 0));
+		Field<Button>(form, "button2").PerformClick();
+		Assert.Equal(1, grid.Rows.Count);
+		Assert.Equal("b", grid[0, 0].Value);
+		form.Dispose();
+	}
+
+	[Fact]
+	public void ResetBringsBackLoadedRows() {
+		CacheEditorForm form = Open(Sample());
+		DataGridView grid = Field<DataGridView>(form, "dataGridView");
+		Field<Button>(form, "button2").PerformClick();
+		Field<Button>(form, "button3").PerformClick();
+		Assert.Equal(2, grid.Rows.Count);
+		Assert.False(Field<bool>(form, "isModified"));
+		Assert.False(Field<Button>(form, "button3").Enabled);
+		form.Dispose();
+	}
+
+	static int RowsOnNextStart(string file) {
+		CacheEditorForm form = Open(file);
+		int count = Field<DataGridView>(form, "dataGridView").Rows.Count;
+		form.Dispose();
+		return count;
+	}
+
+	[Fact]
+	public void SaveWritesEditedRowsForNextStart() {
+		string file = Sample();
+		CacheEditorForm form = Open(file);
+		DataGridView grid = Edit(form, 0, 1);
+		grid.EditingControl.Text = "saved";
+		grid.EndEdit();
+		Field<Button>(form, "button4").PerformClick();
+		Assert.False(Field<bool>(form, "isModified"));
+		form.Dispose();
+		form = Open(file);
+		Assert.Equal("saved", Field<DataGridView>(form, "dataGridView")[0, 1].Value);
+		form.Dispose();
+	}
+
+	[Fact]
+	public void CtrlSSavesOnlyWhenNoTextIsOverLimit() {
+		string file = Sample();
+		CacheEditorForm form = Open(file);
+		Field<Button>(form, "button2").PerformClick();
+		Field<NumericUpDown>(form, "numericUpDown1").Value = 0;
+		Assert.True(Key(form, Keys.Control | Keys.S));
+		Assert.Equal(Field<string>(form, "messageText8"), Field<DataGridView>(form, "dataGridView").Rows[0].ErrorText);
+		Assert.Equal(2, RowsOnNextStart(file));
+		Field<NumericUpDown>(form, "numericUpDown1").Value = 1;
+		Key(form, Keys.Control | Keys.S);
+		Assert.Equal(1, RowsOnNextStart(file));
+		form.Dispose();
+	}
+
+	[Fact]
+	public void EscapeClosesAndSavesOnYesWhileModified() {
+		string file = Sample();
+		CacheEditorForm form = Open(file);
+		Edit(form, 0, 0);
+		Assert.False(Key(form, Keys.Escape));
+		Field<DataGridView>(form, "dataGridView").CancelEdit();
+		Field<Button>(form, "button2").PerformClick();
+		Timer answer = new Timer { Interval = 200, Enabled = true };
+		answer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Last().DialogResult = DialogResult.Yes;
+		Assert.True(Key(form, Keys.Escape));
+		answer.Dispose();
+		Assert.True(Field<DataGridView>(form, "dataGridView").IsDisposed);
+		Assert.Equal(1, RowsOnNextStart(file));
 	}
 }
