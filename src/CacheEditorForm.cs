@@ -101,37 +101,37 @@ public sealed partial class CacheEditorForm : System.Windows.Forms.Form {
 		System.IO.Stream stream = ResourceLoader.OpenResource();
 		// A new invoker and resource stream are made on every call; nothing here caches or closes
 		// them.
-		invoker.bip(stream, "pK*B9NK'![", new object[] { this, sender, e });
+		invoker.Invoke(stream, "pK*B9NK'![", new object[] { this, sender, e });
 	}
 
 	private void LoadData() {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "IJAh`NK'![", new object[] { this });
+		invoker.Invoke(stream, "IJAh`NK'![", new object[] { this });
 	}
 
 	private void ShowData() {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "]CCoBNK'![", new object[] { this });
+		invoker.Invoke(stream, "]CCoBNK'![", new object[] { this });
 	}
 
 	private void FillOptions() {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "T^n,(NK'![", new object[] { this });
+		invoker.Invoke(stream, "T^n,(NK'![", new object[] { this });
 	}
 
 	private void ApplyTexts() {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, ">RldTNK'![", new object[] { this });
+		invoker.Invoke(stream, ">RldTNK'![", new object[] { this });
 	}
 
 	private void SaveData() {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "!XasKNK'![", new object[] { this });
+		invoker.Invoke(stream, "!XasKNK'![", new object[] { this });
 	}
 
 	/// <summary>
@@ -139,73 +139,73 @@ public sealed partial class CacheEditorForm : System.Windows.Forms.Form {
 	/// InvalidCastException here.
 	/// </summary>
 	private int MapIndex(int index) {
-		return (int)ResourceLoader.CreateInvoker().apm(ResourceLoader.OpenResource(), "B5`fkNK'![", new object[] { this, index });
+		return (int)ResourceLoader.CreateInvoker().InvokeWithResult(ResourceLoader.OpenResource(), "B5`fkNK'![", new object[] { this, index });
 	}
 
 	private void UpdateState() {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "9*L?:NK'![", new object[] { this });
+		invoker.Invoke(stream, "9*L?:NK'![", new object[] { this });
 	}
 
 	private void ResetRows() {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "?NQ7KNK'![", new object[] { this });
+		invoker.Invoke(stream, "?NQ7KNK'![", new object[] { this });
 	}
 
 	private void CheckRows() {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "%k`m'NK'![", new object[] { this });
+		invoker.Invoke(stream, "%k`m'NK'![", new object[] { this });
 	}
 
 	private void Button1Click(object sender, System.EventArgs e) {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "E`\\9^NK'![", new object[] { this, sender, e });
+		invoker.Invoke(stream, "E`\\9^NK'![", new object[] { this, sender, e });
 	}
 
 	private void Button2Click(object sender, System.EventArgs e) {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "R8K!*NK'![", new object[] { this, sender, e });
+		invoker.Invoke(stream, "R8K!*NK'![", new object[] { this, sender, e });
 	}
 
 	private void Button3Click(object sender, System.EventArgs e) {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "jA:ktNK'![", new object[] { this, sender, e });
+		invoker.Invoke(stream, "jA:ktNK'![", new object[] { this, sender, e });
 	}
 
 	private void Button4Click(object sender, System.EventArgs e) {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "6W9#+NK'![", new object[] { this, sender, e });
+		invoker.Invoke(stream, "6W9#+NK'![", new object[] { this, sender, e });
 	}
 
 	private void Button5Click(object sender, System.EventArgs e) {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "W,7QUNK'![", new object[] { this, sender, e });
+		invoker.Invoke(stream, "W,7QUNK'![", new object[] { this, sender, e });
 	}
 
 	private void OnFormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e) {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "5&QCANK'![", new object[] { this, sender, e });
+		invoker.Invoke(stream, "5&QCANK'![", new object[] { this, sender, e });
 	}
 
 	private void GridCellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e) {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "*GLOpNK'![", new object[] { this, sender, e });
+		invoker.Invoke(stream, "*GLOpNK'![", new object[] { this, sender, e });
 	}
 
 	private void GridDataError(object sender, System.Windows.Forms.DataGridViewDataErrorEventArgs e) {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "ApB>sNK'![", new object[] { this, sender, e });
+		invoker.Invoke(stream, "ApB>sNK'![", new object[] { this, sender, e });
 	}
 
 	/// <summary>
@@ -219,7 +219,7 @@ public sealed partial class CacheEditorForm : System.Windows.Forms.Form {
 		try {
 			// A null or non-bool result makes this cast throw instead of falling back to the base
 			// key handling.
-			return (bool)invoker.apm(stream, "MKY#@NK'![", args);
+			return (bool)invoker.InvokeWithResult(stream, "MKY#@NK'![", args);
 		} finally {
 			msg = (System.Windows.Forms.Message)args[1];
 		}
@@ -229,43 +229,43 @@ public sealed partial class CacheEditorForm : System.Windows.Forms.Form {
 	/// Same cast rule as MapIndex: any non-string result other than null throws.
 	/// </summary>
 	private string Translate(string text) {
-		return (string)ResourceLoader.CreateInvoker().apm(ResourceLoader.OpenResource(), "J;]DJNK'![", new object[] { this, text });
+		return (string)ResourceLoader.CreateInvoker().InvokeWithResult(ResourceLoader.OpenResource(), "J;]DJNK'![", new object[] { this, text });
 	}
 
 	private void SelectRow(int index) {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "H]*lENK'![", new object[] { this, index });
+		invoker.Invoke(stream, "H]*lENK'![", new object[] { this, index });
 	}
 
 	private void GridEditingControlShowing(object sender, System.Windows.Forms.DataGridViewEditingControlShowingEventArgs e) {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "q3I#$NK'![", new object[] { this, sender, e });
+		invoker.Invoke(stream, "q3I#$NK'![", new object[] { this, sender, e });
 	}
 
 	private void GridCellEndEdit(object sender, System.Windows.Forms.DataGridViewCellEventArgs e) {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "Ht\\P$NK'![", new object[] { this, sender, e });
+		invoker.Invoke(stream, "Ht\\P$NK'![", new object[] { this, sender, e });
 	}
 
 	private void GridCellValidating(object sender, System.Windows.Forms.DataGridViewCellValidatingEventArgs e) {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "[?HT2NK'![", new object[] { this, sender, e });
+		invoker.Invoke(stream, "[?HT2NK'![", new object[] { this, sender, e });
 	}
 
 	private void GridCellValueChanged(object sender, System.Windows.Forms.DataGridViewCellEventArgs e) {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "$Y>?ZNK'![", new object[] { this, sender, e });
+		invoker.Invoke(stream, "$Y>?ZNK'![", new object[] { this, sender, e });
 	}
 
 	private void UpdateRow(int index) {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "S!]1rNK'![", new object[] { this, index });
+		invoker.Invoke(stream, "S!]1rNK'![", new object[] { this, index });
 	}
 
 	/// <summary>
@@ -275,13 +275,13 @@ public sealed partial class CacheEditorForm : System.Windows.Forms.Form {
 	protected override void Dispose(bool disposing) {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "]WR6TNK'![", new object[] { this, disposing });
+		invoker.Invoke(stream, "]WR6TNK'![", new object[] { this, disposing });
 	}
 
 	private void ClearEditor() {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "'/tr4NK'![", new object[] { this });
+		invoker.Invoke(stream, "'/tr4NK'![", new object[] { this });
 	}
 
 	/// <summary>
@@ -294,7 +294,7 @@ public sealed partial class CacheEditorForm : System.Windows.Forms.Form {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
 		try {
-			invoker.bip(stream, "nGeN0NK'![", args);
+			invoker.Invoke(stream, "nGeN0NK'![", args);
 		} finally {
 			text1 = (string)args[0];
 			text2 = (string)args[1];
@@ -313,6 +313,6 @@ public sealed partial class CacheEditorForm : System.Windows.Forms.Form {
 	private void InitializeComponent() {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "7/i4-NK'![", new object[] { this });
+		invoker.Invoke(stream, "7/i4-NK'![", new object[] { this });
 	}
 }

@@ -67,7 +67,7 @@ sealed partial class EntryMetrics {
 	static EntryMetrics() {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "&Nu)6NK'![", null);
+		invoker.Invoke(stream, "&Nu)6NK'![", null);
 	}
 
 	public int Width {
@@ -167,42 +167,42 @@ sealed partial class EntryMetrics {
 	private void Reset() {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "s!E\\cNK'![", new object[] { this });
+		invoker.Invoke(stream, "s!E\\cNK'![", new object[] { this });
 	}
 
 	private void Initialize() {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "7OO.UNK'![", new object[] { this });
+		invoker.Invoke(stream, "7OO.UNK'![", new object[] { this });
 	}
 
 	private void Initialize(int first, int second, int third, int fourth) {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "e00d3NK'![", new object[] { this, first, second, third, fourth });
+		invoker.Invoke(stream, "e00d3NK'![", new object[] { this, first, second, third, fourth });
 	}
 
 	private void Initialize(int first, int second, int third, int fourth, int fifth) {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "I3FQ1NK'![", new object[] { this, first, second, third, fourth, fifth });
+		invoker.Invoke(stream, "I3FQ1NK'![", new object[] { this, first, second, third, fourth, fifth });
 	}
 
 	private void Initialize(int first, int second, int third, bool flag, int fourth, int fifth) {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "/Kg\"5NK'![", new object[] { this, first, second, third, flag, fourth, fifth });
+		invoker.Invoke(stream, "/Kg\"5NK'![", new object[] { this, first, second, third, flag, fourth, fifth });
 	}
 
 	private void Initialize(int first, int second, int third, bool flag, int fourth, int fifth, int sixth) {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "nfs*SNK'![", new object[] { this, first, second, third, flag, fourth, fifth, sixth });
+		invoker.Invoke(stream, "nfs*SNK'![", new object[] { this, first, second, third, flag, fourth, fifth, sixth });
 	}
 
 	private void Initialize(int first, int second, int third, int fourth, bool flag, int fifth, int sixth, int seventh) {
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
-		invoker.bip(stream, "qBClZNK'![", new object[] { this, first, second, third, fourth, flag, fifth, sixth, seventh });
+		invoker.Invoke(stream, "qBClZNK'![", new object[] { this, first, second, third, fourth, flag, fifth, sixth, seventh });
 	}
 }

@@ -49,11 +49,11 @@ sealed class Invoker {
 		{ "qBClZNK'![", a => Metrics(a).InitializeEntry(a) },
 	};
 
-	public void bip(Stream stream, string key, object[] args) {
+	public void Invoke(Stream stream, string key, object[] args) {
 		entries[key](args);
 	}
 
-	public object apm(Stream stream, string key, object[] args) {
+	public object InvokeWithResult(Stream stream, string key, object[] args) {
 		return entries[key](args);
 	}
 
