@@ -85,11 +85,11 @@ public sealed partial class CacheEditorForm {
 	/// not there yet gives an empty table with a string column for each grid column.
 	/// </summary>
 	internal object LoadDataEntry(object[] args) {
-		sheetName = Program.Arguments.Length > 0 ? Program.Arguments[0] : "cache.xml";
-		tableName = Path.GetFileNameWithoutExtension(sheetName);
+		fileName = Program.Arguments.Length > 0 ? Program.Arguments[0] : "cache.xml";
+		tableName = Path.GetFileNameWithoutExtension(fileName);
 		table = new DataTable(tableName);
-		if (File.Exists(sheetName)) {
-			table.ReadXml(sheetName);
+		if (File.Exists(fileName)) {
+			table.ReadXml(fileName);
 		} else {
 			foreach (DataGridViewColumn column in dataGridView.Columns) {
 				table.Columns.Add(column.DataPropertyName);
@@ -116,7 +116,7 @@ public sealed partial class CacheEditorForm {
 	}
 
 	internal object SaveDataEntry(object[] args) {
-		table.WriteXml(sheetName, XmlWriteMode.WriteSchema);
+		table.WriteXml(fileName, XmlWriteMode.WriteSchema);
 		table.AcceptChanges();
 		isModified = false;
 		return null;

@@ -9,7 +9,7 @@ public sealed partial class CacheEditorForm : System.Windows.Forms.Form {
 
 	private string tableName;
 
-	private string sheetName;
+	private string fileName;
 
 	private string captionText;
 
