@@ -63,13 +63,13 @@ public sealed partial class CacheEditorForm {
 	}
 
 	internal object ApplyTextsEntry(object[] args) {
-		Text = Translate(captionText);
-		label1.Text = Translate(limitText);
-		button1.Text = Translate(addText);
-		button2.Text = Translate(deleteText);
-		button3.Text = Translate(resetText);
-		button4.Text = Translate(saveText);
-		button5.Text = Translate(closeText);
+		Text = Translate(messageText1);
+		label1.Text = Translate(messageText2);
+		button1.Text = Translate(messageText3);
+		button2.Text = Translate(messageText4);
+		button3.Text = Translate(messageText5);
+		button4.Text = Translate(messageText6);
+		button5.Text = Translate(messageText7);
 		return null;
 	}
 
@@ -140,7 +140,7 @@ public sealed partial class CacheEditorForm {
 
 	internal object CheckRowsEntry(object[] args) {
 		foreach (DataGridViewRow row in dataGridView.Rows) {
-			row.ErrorText = row.Cells.OfType<DataGridViewTextBoxCell>().Any(cell => Convert.ToString(cell.Value).Length > numericUpDown1.Value) ? Translate(tooLongText) : "";
+			row.ErrorText = row.Cells.OfType<DataGridViewTextBoxCell>().Any(cell => Convert.ToString(cell.Value).Length > numericUpDown1.Value) ? Translate(messageText8) : "";
 		}
 		return null;
 	}
@@ -183,7 +183,7 @@ public sealed partial class CacheEditorForm {
 	}
 
 	internal object OnFormClosedEntry(object[] args) {
-		if (isModified && MessageBox.Show(Translate(saveQuestionText), Text, MessageBoxButtons.YesNo) == DialogResult.Yes) {
+		if (isModified && MessageBox.Show(Translate(messageText9), Text, MessageBoxButtons.YesNo) == DialogResult.Yes) {
 			SaveData();
 		}
 		return null;
@@ -251,7 +251,7 @@ public sealed partial class CacheEditorForm {
 		DataGridViewCellValidatingEventArgs e = (DataGridViewCellValidatingEventArgs)args[2];
 		if (dataGridView.Columns[e.ColumnIndex] is DataGridViewTextBoxColumn && Convert.ToString(e.FormattedValue).Length > numericUpDown1.Value) {
 			e.Cancel = true;
-			dataGridView.Rows[e.RowIndex].ErrorText = Translate(tooLongText);
+			dataGridView.Rows[e.RowIndex].ErrorText = Translate(messageText8);
 		}
 		return null;
 	}

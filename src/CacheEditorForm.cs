@@ -11,23 +11,23 @@ public sealed partial class CacheEditorForm : System.Windows.Forms.Form {
 
 	private string fileName;
 
-	private string captionText;
+	private string messageText1;
 
-	private string limitText;
+	private string messageText2;
 
-	private string addText;
+	private string messageText3;
 
-	private string deleteText;
+	private string messageText4;
 
-	private string resetText;
+	private string messageText5;
 
-	private string saveText;
+	private string messageText6;
 
-	private string closeText;
+	private string messageText7;
 
-	private string tooLongText;
+	private string messageText8;
 
-	private string saveQuestionText;
+	private string messageText9;
 
 	private bool isModified;
 
@@ -92,7 +92,7 @@ public sealed partial class CacheEditorForm : System.Windows.Forms.Form {
 	/// them while building controls.
 	/// </summary>
 	public CacheEditorForm() {
-		InitializeTexts(ref captionText, ref limitText, ref addText, ref deleteText, ref resetText, ref saveText, ref closeText, ref tooLongText, ref saveQuestionText, ref limit);
+		InitializeTexts(ref messageText1, ref messageText2, ref messageText3, ref messageText4, ref messageText5, ref messageText6, ref messageText7, ref messageText8, ref messageText9, ref limit);
 		InitializeComponent();
 	}
 
@@ -289,24 +289,24 @@ public sealed partial class CacheEditorForm : System.Windows.Forms.Form {
 	/// block writes the array back so the caller sees the interpreter's values even after an
 	/// exception.
 	/// </summary>
-	private static void InitializeTexts(ref string captionText, ref string limitText, ref string addText, ref string deleteText, ref string resetText, ref string saveText, ref string closeText, ref string tooLongText, ref string saveQuestionText, ref int limit) {
-		object[] args = new object[] { captionText, limitText, addText, deleteText, resetText, saveText, closeText, tooLongText, saveQuestionText, limit };
+	private static void InitializeTexts(ref string text1, ref string text2, ref string text3, ref string text4, ref string text5, ref string text6, ref string text7, ref string text8, ref string text9, ref int count) {
+		object[] args = new object[] { text1, text2, text3, text4, text5, text6, text7, text8, text9, count };
 		Invoker invoker = ResourceLoader.CreateInvoker();
 		System.IO.Stream stream = ResourceLoader.OpenResource();
 		try {
 			invoker.Invoke(stream, "nGeN0NK'![", args);
 		} finally {
-			captionText = (string)args[0];
-			limitText = (string)args[1];
-			addText = (string)args[2];
-			deleteText = (string)args[3];
-			resetText = (string)args[4];
-			saveText = (string)args[5];
-			closeText = (string)args[6];
-			tooLongText = (string)args[7];
-			saveQuestionText = (string)args[8];
+			text1 = (string)args[0];
+			text2 = (string)args[1];
+			text3 = (string)args[2];
+			text4 = (string)args[3];
+			text5 = (string)args[4];
+			text6 = (string)args[5];
+			text7 = (string)args[6];
+			text8 = (string)args[7];
+			text9 = (string)args[8];
 			// Unboxing throws if the interpreter left a non-int or null in the last slot.
-			limit = (int)args[9];
+			count = (int)args[9];
 		}
 	}
 

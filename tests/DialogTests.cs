@@ -84,7 +84,7 @@ public class DialogTests {
 		DataGridView grid = Edit(form, 1, 0);
 		grid.EditingControl.Text = "longer";
 		Assert.False(grid.EndEdit());
-		Assert.Equal(Field<string>(form, "tooLongText"), grid.Rows[0].ErrorText);
+		Assert.Equal(Field<string>(form, "messageText8"), grid.Rows[0].ErrorText);
 		grid.CancelEdit();
 		Assert.Equal("x", grid[1, 0].Value);
 		form.Dispose();
@@ -196,7 +196,7 @@ public class DialogTests {
 		Field<Button>(form, "button2").PerformClick();
 		Field<NumericUpDown>(form, "numericUpDown1").Value = 0;
 		Assert.True(Key(form, Keys.Control | Keys.S));
-		Assert.Equal(Field<string>(form, "tooLongText"), Field<DataGridView>(form, "dataGridView").Rows[0].ErrorText);
+		Assert.Equal(Field<string>(form, "messageText8"), Field<DataGridView>(form, "dataGridView").Rows[0].ErrorText);
 		Assert.Equal(2, RowsOnNextStart(file));
 		Field<NumericUpDown>(form, "numericUpDown1").Value = 1;
 		Key(form, Keys.Control | Keys.S);
